@@ -20,7 +20,7 @@ public class Ball : MonoBehaviour
         timeLeft = 2.0f;
         numberx = UnityEngine.Random.Range(0, 2);
         ySign = UnityEngine.Random.Range(0, 2);
-        numbery = UnityEngine.Random.Range((float)0.5, (float)1.5);
+        numbery = UnityEngine.Random.Range(0.5f, 1.5f);
         if (numberx < 0.55)
         {
             numberx = -1;
@@ -67,7 +67,7 @@ public class Ball : MonoBehaviour
 
             }
             Paddle.speed = 0;
-            speed = (float)0.5;
+            speed = 0.5f;
             
             timeLeft -= Time.deltaTime;
             if (timeLeft < 0)
@@ -86,7 +86,7 @@ public class Ball : MonoBehaviour
                 goal = false;
             }
             Paddle.speed = 0;
-            speed = (float)0.5;
+            speed = 0.5f;
 
 
             timeLeft -= Time.deltaTime;
