@@ -15,17 +15,14 @@ public class Paddle : MonoBehaviour
     public void init(bool isitrightpaddle)
     {
         isRight = isitrightpaddle;
-        Vector2 vector2 = new Vector2(0,0);
         if (isitrightpaddle)
         {
-            vector2 = new Vector2(GameManger.topRight.x, 0);
-            transform.position = new Vector3(vector2.x - 0.8f, vector2.y, 0);
+            transform.position = new Vector3(GameManger.topRight.x - 0.8f, 0, 0);
             input = "PaddleRight";
         }
         else
         {
-            vector2 = new Vector2(GameManger.bottomLeft.x, 0);
-            transform.position = new Vector3(vector2.x + 0.8f, vector2.y, 0);
+            transform.position = new Vector3(GameManger.bottomLeft.x + 0.8f, 0, 0);
             input = "PaddleLeft";
         }
         transform.name = input;
